@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class PurchasePanel : MonoBehaviour
+{
+
+    public GameObject Exit;
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+
+    public void Maimaimai()
+    {
+        VIPbuy.Instance.Goumai();
+
+        // This is checked once, right after Goumai returns.
+        if (PlayerPrefs.GetInt("Hei") == 1)
+        {
+            Exit.SetActive(false);
+        }
+    }
+    // Update is called once per frame
+    void Update()
+    {
+        // A missing "Hei" key also reads as 0, so this panel hides then too.
+        if (PlayerPrefs.GetInt("Hei") == 0)
+        {
+            this.gameObject.SetActive(false);
+        }
+    }
+}
