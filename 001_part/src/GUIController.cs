@@ -259,7 +259,7 @@ public class GUIController : MonoBehaviour
 	/// </summary>
 	public void Open_ExitPanel()
 	{
-		Panel_Exit.SetActive(false);
+		Panel_Exit.SetActive(true);
 		Panel_Start.SetActive(false);
 		returnButton.Instance.ImInExit();
 
@@ -1245,5 +1245,7 @@ public class GUIController : MonoBehaviour
 	}
 	public void Level_random_button()
 	{
+		levelrandom = true;
+		Load_ID_Level(13);
 	}
 }

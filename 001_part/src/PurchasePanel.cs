@@ -16,7 +16,7 @@ public class PurchasePanel : MonoBehaviour
         VIPbuy.Instance.Goumai();
 
         // This is checked once, right after Goumai returns.
-        if (PlayerPrefs.GetInt("Hei") == 1)
+        if (PlayerPrefs.GetInt("Bai") == 1)
         {
             Exit.SetActive(false);
         }
@@ -24,8 +24,8 @@ public class PurchasePanel : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // A missing "Hei" key also reads as 0, so this panel hides then too.
-        if (PlayerPrefs.GetInt("Hei") == 0)
+        // A missing "Bai" key also reads as 0, so this panel hides then too.
+        if (PlayerPrefs.GetInt("Bai") == 0)
         {
             this.gameObject.SetActive(false);
         }

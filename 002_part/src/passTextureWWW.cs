@@ -21,11 +21,15 @@ public class passTextureWWW : MonoBehaviour
     // Initialization
     void Awake()
     {
+        Instance = this;
     }
 
     // Use this for initialization
     void Start()
     {
+        StartCoroutine(CheckImgPromo());
+        StartCoroutine(CheckURLPromo());
+        StartCoroutine(ChangeDescriptionPromo());
     }
 
     public IEnumerator CheckImgPromo()
