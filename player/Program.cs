@@ -148,7 +148,7 @@ public static class Program
 		public Screen PrintChanges()
 		{
 			Screen now = new Screen();
-			if (now.scene != scene)
+			if (now.scene != scene || shown.Keys.Any(go => go == null))
 			{
 				Console.WriteLine("scene " + now.scene + " loaded");
 			}
