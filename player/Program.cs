@@ -15,9 +15,11 @@ public static class Program
 	public static void Main()
 	{
 		Scenes.Boot();
-		Settle(1);
 		Screen seen = new Screen();
+		SceneManager.sceneLoaded += (scene, mode) => Screen.built = new Screen();
+		Settle(1);
 		Console.WriteLine("scene " + SceneManager.GetActiveScene().name);
+		seen = seen.PrintChanges();
 		string line;
 		while (!StandIn.QuitRequested && (line = Console.ReadLine()) != null)
 		{
@@ -131,31 +133,48 @@ public static class Program
 		return Convert.ChangeType(arg, type, CultureInfo.InvariantCulture);
 	}
 
-	/// <summary>What a person sees: the scene, shown objects, texts, colours, activity calls and opened URLs.</summary>
+	/// <summary>
+	/// What a person sees: the scene, shown objects, texts, colours, the sound, the Player's view
+	/// and motion, activity calls and opened URLs.
+	/// </summary>
 	private sealed class Screen
 	{
+		/// <summary>The scene last loaded as Scenes built it, until the changes since are printed.</summary>
+		public static Screen built;
+
+		private static readonly string[] PlayerLabels = { "Player view: ", "Player move: ", "Player jump: " };
 		private readonly string scene = SceneManager.GetActiveScene().name;
 		private readonly Dictionary<GameObject, bool> shown = StandIn.Objects.ToDictionary(go => go, go => go.activeSelf);
 		private readonly Dictionary<Component, string> looks = StandIn.Components().Where(c => c is Text || c is Image).ToDictionary(c => c, Look);
 		private readonly int calls = StandIn.ActivityCalls.Count;
 		private readonly int urls = StandIn.OpenedURLs.Count;
+		private readonly float volume = AudioListener.volume;
+		private readonly object[] player = Player();
 
 		private static string Look(Component c)
 		{
 			return c is Text t ? t.text : ((Image)c).color.ToString();
 		}
 
+		private static object[] Player()
+		{
+			CharacterMotor motor = StandIn.Components().OfType<CharacterMotor>().FirstOrDefault();
+			return motor == null ? null : new object[] { motor.transform.localEulerAngles, motor.inputMoveDirection, motor.inputJump };
+		}
+
 		public Screen PrintChanges()
 		{
 			Screen now = new Screen();
-			if (now.scene != scene || shown.Keys.Any(go => go == null))
+			Screen since = built ?? this;
+			if (built != null)
 			{
 				Console.WriteLine("scene " + now.scene + " loaded");
+				built = null;
 			}
 			foreach (KeyValuePair<GameObject, bool> o in now.shown)
 			{
 				bool before;
-				if (shown.TryGetValue(o.Key, out before) && before != o.Value)
+				if (since.shown.TryGetValue(o.Key, out before) && before != o.Value)
 				{
 					Console.WriteLine((o.Value ? "shown: " : "hidden: ") + o.Key.name);
 				}
@@ -163,9 +182,20 @@ public static class Program
 			foreach (KeyValuePair<Component, string> o in now.looks)
 			{
 				string before;
-				if (looks.TryGetValue(o.Key, out before) && before != o.Value)
+				if (since.looks.TryGetValue(o.Key, out before) && before != o.Value)
 				{
 					Console.WriteLine(o.Key.name + ": " + o.Value);
+				}
+			}
+			if ((volume == 0) != (now.volume == 0))
+			{
+				Console.WriteLine(now.volume == 0 ? "sound off" : "sound on");
+			}
+			for (int i = 0; now.player != null && since.player != null && i < PlayerLabels.Length; i++)
+			{
+				if (!now.player[i].Equals(since.player[i]))
+				{
+					Console.WriteLine(PlayerLabels[i] + now.player[i]);
 				}
 			}
 			foreach (string call in StandIn.ActivityCalls.Skip(calls))
