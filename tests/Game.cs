@@ -64,4 +64,10 @@ public abstract class Game
 	{
 		get { return StandIn.ActivityCalls.LastOrDefault(); }
 	}
+
+	/// <summary>How often the activity was asked for that call.</summary>
+	protected static int Calls(string call)
+	{
+		return StandIn.ActivityCalls.Count(c => c == call);
+	}
 }

@@ -17,7 +17,8 @@ public class LevelStartTests : Game
 		Assert.True(gui._UltimateController.enabled && gui._SmoothFollowM3.enabled);
 		Assert.False(gui._SwipeManager.enabled || gui._SmoothFollowWithCameraBumper.enabled);
 		Do("Pause_Button");
-		Do("Load_ID_NextLevel");
+		SceneManager.LoadScene(0);
+		StandIn.RunFor(1);
 		Assert.Equal("menu", Scene);
 		Assert.Equal(1, Time.timeScale);
 	}

@@ -24,6 +24,8 @@ public class LevelTests : Game
 		Assert.True(!Shown("Panel_Pause") && Shown("OnScreen_GUI"));
 		Assert.True(Time.time > frozen);
 		Do("Pause_Button");
+		Do("pause_giftBtn");
+		Assert.Equal(2, Calls("Pause()"));
 		Do("Menu_Button");
 		Assert.Equal("menu", Scene);
 		Assert.Equal("Menu()", LastCall);
@@ -45,7 +47,11 @@ public class LevelTests : Game
 		Assert.Equal("level_minecraft", Scene);
 		Do("Load_ID_NextLevel");
 		Assert.Equal(7, PlayerPrefs.GetInt("levelid"));
-		Assert.Equal("menu", Scene);
+		Assert.Equal("level0_v2", Scene);
+		Do("Pause_Button");
+		Do("Load_ID_NextLevel");
+		Assert.Equal("level1_v2", Scene);
+		Assert.Equal(8, PlayerPrefs.GetInt("levelid"));
 	}
 
 	[Fact]

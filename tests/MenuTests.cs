@@ -61,6 +61,20 @@ public class MenuTests : Game
 		Assert.True(Shown("Panel_Start") && !Shown("Panel_ChooseLevel1"));
 		Do("Exit_Btn");
 		Assert.Equal("ExitChooseLevels_OnClick()", LastCall);
+
+		// Opened again, each offer button still asks once a tap.
+		Do("Open_ChooseLevel1");
+		Do("Level_giftBtn");
+		Do("Arrow_Right");
+		Do("Arrow_Right_Btn");
+		Do("Arrow_Left");
+		Do("Arrow_Left_Btn");
+		Do("Exit_ChooseLevels");
+		Do("Exit_Btn");
+		Assert.Equal(2, Calls("Gift_Level_OnClick()"));
+		Assert.Equal(1, Calls("Arrow_Right_OnClick()"));
+		Assert.Equal(1, Calls("Arrow_Left_OnClick()"));
+		Assert.Equal(2, Calls("ExitChooseLevels_OnClick()"));
 	}
 
 	[Fact]
@@ -97,6 +111,10 @@ public class MenuTests : Game
 		Assert.Equal("关卡 1 ... 0:01:05", Text("HighScoreLevel1Text"));
 		Assert.Equal("关卡 2 ... ", Text("HighScoreLevel2Text"));
 		Assert.Equal("5. 科莫斯逃亡 ... 0:02:10", Text("HighScoreChannel5Text"));
+		Do("Exit_HS");
+		Do("Open_HS");
+		Do("HS_Btn");
+		Assert.Equal(1, Calls("HS_OnClink()"));
 	}
 
 	[Fact]
@@ -117,6 +135,9 @@ public class MenuTests : Game
 		Assert.Equal(other, Get<GUIController>().ControlsJoystick.color);
 		Do("Exit_Controls_Menu");
 		Assert.True(Shown("Panel_Start") && !Shown("Panel_Controls_Menu"));
+		Do("Open_Controls_Menu");
+		Do("Open_ControlsBtn");
+		Assert.Equal(1, Calls("Open_Controls_OnClink()"));
 	}
 
 	[Fact]

@@ -317,6 +317,7 @@ public class GUIController : MonoBehaviour
 		// Stops physics and scaled-time waits. UI buttons on the pause panel still respond at
 		// timeScale 0.
 		Time.timeScale = 0;
+		pause_giftBtn.onClick.RemoveAllListeners();
 		pause_giftBtn.onClick.AddListener(delegate () {
 			print("pause Game");
 			using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
@@ -379,6 +380,7 @@ public class GUIController : MonoBehaviour
 		Panel_ChooseLevel1.SetActive(true);
 		Panel_ChooseLevel2.SetActive(false);
 		returnButton.Instance.ImInChooseLevel();
+		Level_giftBtn.onClick.RemoveAllListeners();
 		Level_giftBtn.onClick.AddListener(delegate () {
 			using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
 			{
@@ -387,6 +389,7 @@ public class GUIController : MonoBehaviour
 				}
 			}
 		});
+		Level_close.onClick.RemoveAllListeners();
 		Level_close.onClick.AddListener(delegate () {
 			LevelGift_Obj.SetActive(false);
 			using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
@@ -420,6 +423,7 @@ public class GUIController : MonoBehaviour
 		Panel_ChooseLevel2.SetActive(false);
 		returnButton.Instance.ImInMainMenu();
 
+		Exit_Btn.onClick.RemoveAllListeners();
 		Exit_Btn.onClick.AddListener(delegate () {
 			using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
 			{
@@ -429,6 +433,7 @@ public class GUIController : MonoBehaviour
 				}
 			}
 		});
+		Exit_close.onClick.RemoveAllListeners();
 		Exit_close.onClick.AddListener(delegate () {
 			Exit_ChooseObj.SetActive(false);
 
@@ -467,6 +472,7 @@ public class GUIController : MonoBehaviour
 		Panel_ChooseLevel1.SetActive(false);
 		Panel_ChooseLevel2.SetActive(true);
 
+		Arrow_Right_Btn.onClick.RemoveAllListeners();
 		Arrow_Right_Btn.onClick.AddListener(delegate () {
 			Debug.Log("youyoubInabain");
 			using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
@@ -477,6 +483,7 @@ public class GUIController : MonoBehaviour
 				}
 			}
 		});
+		Arrow_Right_close.onClick.RemoveAllListeners();
 		Arrow_Right_close.onClick.AddListener(delegate () {
 			Arrow_RightObj.SetActive(false);
 
@@ -513,6 +520,7 @@ public class GUIController : MonoBehaviour
 		Panel_ChooseLevel1.SetActive(true);
 		Panel_ChooseLevel2.SetActive(false);
 
+		Arrow_Left_Btn.onClick.RemoveAllListeners();
 		Arrow_Left_Btn.onClick.AddListener(delegate () {
 			using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
 			{
@@ -522,6 +530,7 @@ public class GUIController : MonoBehaviour
 				}
 			}
 		});
+		Arrow_Left_close.onClick.RemoveAllListeners();
 		Arrow_Left_close.onClick.AddListener(delegate () {
 			Arrow_LeftObj.SetActive(false);
 
@@ -603,6 +612,7 @@ public class GUIController : MonoBehaviour
 		HS_Results();
 		returnButton.Instance.ImInHS();
 
+		HS_Btn.onClick.RemoveAllListeners();
 		HS_Btn.onClick.AddListener(delegate () {
 			print("HS_Obj_--------");
 			using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
@@ -613,6 +623,7 @@ public class GUIController : MonoBehaviour
 				}
 			}
 		});
+		HS_Close.onClick.RemoveAllListeners();
 		HS_Close.onClick.AddListener(delegate () {
 			HS_Obj.SetActive(false);
 
@@ -872,6 +883,7 @@ public class GUIController : MonoBehaviour
 		Panel_Start.SetActive(false);
 		Panel_Controls_Menu.SetActive(true);
 		returnButton.Instance.ImInControls();
+		Open_ControlsBtn.onClick.RemoveAllListeners();
 		Open_ControlsBtn.onClick.AddListener(delegate () {
 			print("Open_ControlsBtn======");
 			using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
@@ -882,6 +894,7 @@ public class GUIController : MonoBehaviour
 				}
 			}
 		});
+		Open_ControlsClose.onClick.RemoveAllListeners();
 		Open_ControlsClose.onClick.AddListener(delegate () {
 			Open_ControlsObj.SetActive(false);
 
@@ -1039,7 +1052,8 @@ public class GUIController : MonoBehaviour
 	/// </summary>
 	public void Load_ID_NextLevel()
 	{
-		SceneManager.LoadScene(0);
+		// As in Menu_Button: the pause panel leaves time frozen, and LoadALevel waits on scaled time.
+		Time.timeScale = 1;
 		StartCoroutine(LoadALevel(currentLevelID + 1));
 		// The saved value is the index of the level just finished, not the one being loaded.
 		levelid = currentLevelID;

@@ -597,11 +597,11 @@ public class EndTimer2 : MonoBehaviour
 
         float IntHSTimerGlobal = PlayerPrefs.GetFloat("HScoreRandom_Global");
         float IntHSTimerGlobalS = IntHSTimerGlobal;
-        // Example: 3725.4 seconds gives h 1, m 2 and s 5.4, shown as "1:02:05". Hours do not wrap
-        // at 24, and the format rounds the seconds.
+        // Example: 3725.4 seconds gives h 1, m 2 and s 5, shown as "1:02:05". Hours do not wrap
+        // at 24, and the seconds are cut to whole ones, as the level timer shows them.
         float h = Mathf.Floor(IntHSTimerGlobalS / 3600);
         float m = Mathf.Floor(IntHSTimerGlobalS / 60) % 60;
-        float s = IntHSTimerGlobalS % 60;
+        float s = Mathf.Floor(IntHSTimerGlobalS % 60);
         string IntHSTimerHMSGlobal = string.Format("{0:0}:{1:00}:{2:00}", h, m, s);
 
 

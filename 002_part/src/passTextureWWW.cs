@@ -36,6 +36,10 @@ public class passTextureWWW : MonoBehaviour
     {
         var www1 = new WWW(url_crosspromo);
         yield return www1;
+        if (!string.IsNullOrEmpty(www1.error))
+        {
+            yield break;
+        }
         Maze2Tex_Cached = www1.texture;
     }
 
@@ -44,6 +48,10 @@ public class passTextureWWW : MonoBehaviour
     {
         var www = new WWW(url_crosspromoTXT);
         yield return www;
+        if (!string.IsNullOrEmpty(www.error))
+        {
+            yield break;
+        }
         urlFromTxt = www.text;
 
         // whole text should look like "market://details?id=com.lorrorix.Maze2#Check out this game!"
@@ -61,6 +69,10 @@ public class passTextureWWW : MonoBehaviour
     {
         var www = new WWW(url_crosspromoTXT);
         yield return www;
+        if (!string.IsNullOrEmpty(www.error))
+        {
+            yield break;
+        }
 
         string textInTxtFile = "";
 

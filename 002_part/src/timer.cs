@@ -73,7 +73,7 @@ public class timer : MonoBehaviour
         if (LevelName2 != "level3")
         {
             hours = (int)guiTime / 3600;
-            minutes = (int)(guiTime / 60f);
+            minutes = (int)(guiTime / 60f) % 60;
             seconds = (int)(guiTime % 60f);
             fraction = (int)(guiTime * 100 % 100);
         }

@@ -141,11 +141,13 @@ namespace UnityEngine
 
 	/// <summary>
 	/// A real GET of the URL in the background while frames go on; a coroutine that yields it waits
-	/// until it is done. A failed download leaves text empty and the texture without bytes.
+	/// until it is done. A failed download leaves text empty and the texture without bytes, and says
+	/// why in error.
 	/// </summary>
 	public class WWW
 	{
 		private readonly Task<byte[]> download;
+		private string failure;
 
 		public WWW(string url)
 		{
@@ -153,7 +155,7 @@ namespace UnityEngine
 			StandIn.downloads.Add(download);
 		}
 
-		private static async Task<byte[]> Fetch(string url)
+		private async Task<byte[]> Fetch(string url)
 		{
 			try
 			{
@@ -165,8 +167,15 @@ namespace UnityEngine
 			catch (Exception e)
 			{
 				Debug.Log("WWW " + url + ": " + e.Message);
+				failure = e.Message;
 				return new byte[0];
 			}
+		}
+
+		/// <summary>Null unless the finished download failed.</summary>
+		public string error
+		{
+			get { return isDone ? failure : null; }
 		}
 
 		public bool isDone
