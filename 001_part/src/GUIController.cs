@@ -108,7 +108,7 @@ public class GUIController : MonoBehaviour
 	public Text lminecraft_s01;
 	public Text lbirthday_s01;
 
-	// HighScore JsonLevelPoint Point Score
+	// High scores of the second-page levels
 	public Text HighScoreChannel1Text;
 	public Text HighScoreChannel2Text;
 	public Text HighScoreChannel3Text;
@@ -973,11 +973,11 @@ public class GUIController : MonoBehaviour
 		string hScoreString5 = PlayerPrefs.GetString("0HScoreStringBirthday");
 		string hScoreString6 = PlayerPrefs.GetString("0HScoreStringMinecraft");
 
-		string hJson0 = PlayerPrefs.GetString("0HScoreString0V2");
-		string hJson1 = PlayerPrefs.GetString("0HScoreString1V2");
-		string hJson2 = PlayerPrefs.GetString("0HScoreString2V2");
-		string hJson3 = PlayerPrefs.GetString("0HScoreString3V2");
-		string hJson4 = PlayerPrefs.GetString("0HScoreString4V2");
+		string hScoreString0V2 = PlayerPrefs.GetString("0HScoreString0V2");
+		string hScoreString1V2 = PlayerPrefs.GetString("0HScoreString1V2");
+		string hScoreString2V2 = PlayerPrefs.GetString("0HScoreString2V2");
+		string hScoreString3V2 = PlayerPrefs.GetString("0HScoreString3V2");
+		string hScoreString4V2 = PlayerPrefs.GetString("0HScoreString4V2");
 
 
 
@@ -989,11 +989,11 @@ public class GUIController : MonoBehaviour
 		lminecraft_s01.text = "生日关卡... " + hScoreString5;
 		lbirthday_s01.text = "终极逃生 ... " + hScoreString6;
 
-		HighScoreChannel1Text.text = "1. 蓝色通道 ... " + hJson0;
-		HighScoreChannel2Text.text = "2. 金色大道 ... " + hJson1;
-		HighScoreChannel3Text.text = "3. 玻璃隧道 ... " + hJson2;
-		HighScoreChannel4Text.text = "4. 科学之路 ... " + hJson3;
-		HighScoreChannel5Text.text = "5. 科莫斯逃亡 ... " + hJson4;
+		HighScoreChannel1Text.text = "1. 蓝色通道 ... " + hScoreString0V2;
+		HighScoreChannel2Text.text = "2. 金色大道 ... " + hScoreString1V2;
+		HighScoreChannel3Text.text = "3. 玻璃隧道 ... " + hScoreString2V2;
+		HighScoreChannel4Text.text = "4. 科学之路 ... " + hScoreString3V2;
+		HighScoreChannel5Text.text = "5. 科莫斯逃亡 ... " + hScoreString4V2;
 	}
 
 
