@@ -595,18 +595,17 @@ public class EndTimer2 : MonoBehaviour
         // The total is written before it is read back for display.
         PlayerPrefs.SetFloat("HScoreRandom_Global", score + PlayerPrefs.GetFloat("HScoreRandom_Global"));
 
-        float IntHSTimerGlobal = PlayerPrefs.GetFloat("HScoreRandom_Global");
-        float IntHSTimerGlobalS = IntHSTimerGlobal;
+        float totalTime = PlayerPrefs.GetFloat("HScoreRandom_Global");
         // Example: 3725.4 seconds gives h 1, m 2 and s 5, shown as "1:02:05". Hours do not wrap
         // at 24, and the seconds are cut to whole ones, as the level timer shows them.
-        float h = Mathf.Floor(IntHSTimerGlobalS / 3600);
-        float m = Mathf.Floor(IntHSTimerGlobalS / 60) % 60;
-        float s = Mathf.Floor(IntHSTimerGlobalS % 60);
-        string IntHSTimerHMSGlobal = string.Format("{0:0}:{1:00}:{2:00}", h, m, s);
+        float h = Mathf.Floor(totalTime / 3600);
+        float m = Mathf.Floor(totalTime / 60) % 60;
+        float s = Mathf.Floor(totalTime % 60);
+        string totalTimeHMS = string.Format("{0:0}:{1:00}:{2:00}", h, m, s);
 
 
         text_timer_random.text = scoreHMS;
-        text_timer_random_whole.text = IntHSTimerHMSGlobal;
+        text_timer_random_whole.text = totalTimeHMS;
     }
 
     public virtual void Main()
