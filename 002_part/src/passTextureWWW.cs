@@ -74,9 +74,7 @@ public class passTextureWWW : MonoBehaviour
             yield break;
         }
 
-        string textInTxtFile = "";
-
-        textInTxtFile = www.text;
+        string textInTxtFile = www.text;
         Debug.Log("Nazwa: [" + textInTxtFile + "]");
         // whole text should look like "market://details?id=com.lorrorix.Maze2#Check out this game!"
         int nSep = textInTxtFile.IndexOf("#");
